@@ -16,8 +16,7 @@ public enum ProductType
 
 public enum PurchaseProcessingResult
 {
-	Complete,
-	Pending
+	Complete
 }
 
 public enum PurchaseFailureReason
@@ -61,7 +60,7 @@ public class ConfigurationBuilder
 
 	public ConfigurationBuilder AddProduct(string id, ProductType type)
 	{
-		products.Add(new ProductDefinition { id = id, type = type });
+		products.Add(new ProductDefinition { id = id });
 		return this;
 	}
 }
@@ -69,7 +68,6 @@ public class ConfigurationBuilder
 public class ProductDefinition
 {
 	public string id;
-	public ProductType type;
 }
 
 public class ProductMetadata
