@@ -71,6 +71,9 @@ public class AdsManager : MonoBehaviour
 	public void ShowBannerAd ()
 	{
 		string adUnitId = appIdBanner;
+		if (bannerView != null) {
+			bannerView.Destroy ();
+		}
 		bannerView = new BannerView (adUnitId, AdSize.Banner, AdPosition.Bottom);
 		AdRequest request = new AdRequest.Builder ().Build ();
 		bannerView.LoadAd (request);
@@ -120,6 +123,8 @@ public class AdsManager : MonoBehaviour
 		if (interstitial != null && interstitial.IsLoaded () && showInterestialAd) {
 			showInterestialAd = false;
 			interstitial.Show ();
+			// An interstitial shows only once, so the next one is loaded right after showing.
+			SetupInterstitialAd ();
 		}
 	}
 
@@ -137,8 +142,9 @@ public class AdsManager : MonoBehaviour
 	void OnDisable ()
 	{
 		if (bannerView != null) {
-			bannerView.Destroy ();
 			bannerView.Hide ();
+			bannerView.Destroy ();
+			bannerView = null;
 		}
 	}
 

@@ -16,6 +16,7 @@ public class AdsTests : SceneTest
 		Assert.Contains("Mobile ads: started", log.ToString());
 		AdsManager.instance.ShowBannerAd();
 		Assert.Contains("BANNER_UNIT_ID: shown at Bottom", log.ToString());
+		Assert.Contains("BANNER_UNIT_ID: destroyed", log.ToString());
 
 		AdsManager.instance.ShowInterestialAd();
 		AdsManager.instance.ShowRewardedVideoAd();
@@ -23,6 +24,9 @@ public class AdsTests : SceneTest
 		Engine.Frame();
 		Assert.Contains("INTERSTITIAL_UNIT_ID: shown", log.ToString());
 		Assert.Equal(25, DataManager.instance.AvailableCoins);
+		AdsManager.instance.ShowInterestialAd();
+		Engine.Frame();
+		Assert.Equal(2, log.ToString().Split("INTERSTITIAL_UNIT_ID: shown").Length - 1);
 		AdsManager.instance.ShowRewardedVideoAd();
 		Engine.Frame();
 		Engine.Frame();
