@@ -15,15 +15,15 @@ public class AdsManager : MonoBehaviour
 	private BannerView bannerView;
 	private InterstitialAd interstitial;
 	private RewardBasedVideoAd rewardBasedVideo;
-	private bool loadVideoAd = false;
+	private bool showRewardedVideoAd = false;
 	private bool showInterestialAd = false;
 
 	private int diesForVideoAdToPlay = 4;
 
 	private string admobAppId = "ca-app-pub-XXXXXXXXXXXXXXXX~XXXXXXXXXX";
-	private string appIdBanner = "ca-app-pub-XXXXXXXXXXXXXXXX/BANNER_UNIT_ID";
-	private string appIdIntersterials = "ca-app-pub-XXXXXXXXXXXXXXXX/INTERSTITIAL_UNIT_ID";
-	private string appIdAdmobRewardedVideo = "ca-app-pub-XXXXXXXXXXXXXXXX/REWARDED_UNIT_ID";
+	private string bannerAdUnitId = "ca-app-pub-XXXXXXXXXXXXXXXX/BANNER_UNIT_ID";
+	private string interstitialAdUnitId = "ca-app-pub-XXXXXXXXXXXXXXXX/INTERSTITIAL_UNIT_ID";
+	private string rewardedVideoAdUnitId = "ca-app-pub-XXXXXXXXXXXXXXXX/REWARDED_UNIT_ID";
 
 	void Awake ()
 	{
@@ -57,41 +57,37 @@ public class AdsManager : MonoBehaviour
 
 	void InitializeMobileAdsSdk ()
 	{
-		string appId = admobAppId;
 		// The SDK is initialized before any banner, interstitial or video is created.
-		MobileAds.Initialize (appId);
+		MobileAds.Initialize (admobAppId);
 	}
 
 	void SetupBannerAd ()
 	{
-		string adUnitId = appIdBanner;
-		bannerView = new BannerView (adUnitId, AdSize.Banner, AdPosition.Bottom);
+		bannerView = new BannerView (bannerAdUnitId, AdSize.Banner, AdPosition.Bottom);
 	}
 
 	public void ShowBannerAd ()
 	{
-		string adUnitId = appIdBanner;
 		if (bannerView != null) {
 			bannerView.Destroy ();
 		}
-		bannerView = new BannerView (adUnitId, AdSize.Banner, AdPosition.Bottom);
+		bannerView = new BannerView (bannerAdUnitId, AdSize.Banner, AdPosition.Bottom);
 		AdRequest request = new AdRequest.Builder ().Build ();
 		bannerView.LoadAd (request);
 	}
 
 	void SetupRewardBasedVideo ()
 	{
-		string adUnitId = appIdAdmobRewardedVideo;
 		request = new AdRequest.Builder ().Build ();
-		rewardBasedVideo.LoadAd (request, adUnitId);
+		rewardBasedVideo.LoadAd (request, rewardedVideoAdUnitId);
 	}
 
 	void ViewRewardedVideoAd ()
 	{
-		if (rewardBasedVideo != null && rewardBasedVideo.IsLoaded () && loadVideoAd) {
+		if (rewardBasedVideo != null && rewardBasedVideo.IsLoaded () && showRewardedVideoAd) {
 			// The flag is cleared before Show, so one request plays at most one video. An unloaded
 			// video stays pending until it loads.
-			loadVideoAd = false;
+			showRewardedVideoAd = false;
 			rewardBasedVideo.Show ();
 			// The next video is requested right after showing, so a later request can be served.
 			SetupRewardBasedVideo ();
@@ -100,7 +96,7 @@ public class AdsManager : MonoBehaviour
 
 	public void ShowRewardedVideoAd ()
 	{
-		loadVideoAd = true;
+		showRewardedVideoAd = true;
 	}
 
 	public void HandleRewardBasedVideoRewarded (object sender, Reward args)
@@ -111,9 +107,8 @@ public class AdsManager : MonoBehaviour
 
 	public void SetupInterstitialAd ()
 	{
-		string adUnitId = appIdIntersterials;
 		request = new AdRequest.Builder ().Build ();
-		interstitial = new InterstitialAd (adUnitId);
+		interstitial = new InterstitialAd (interstitialAdUnitId);
 		interstitial.LoadAd (request);
 	}
 
