@@ -89,7 +89,6 @@ public static class GameScene
 			button.AddComponent<Image>();
 			Add("Text", button.transform).AddComponent<TextMeshProUGUI>();
 		}
-		Add("TxtGetProduct", panel.transform);
 		Add("TxtAvailableCoins").AddComponent<TextMeshProUGUI>();
 		Add("ProductImage").AddComponent<Image>();
 		AddItem("ItemRed", 2, 20, "BubbleRed", "PlayerRed");

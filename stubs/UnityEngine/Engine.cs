@@ -53,8 +53,6 @@ public class GameObject : Object
 		Engine.live.Add(this);
 	}
 
-	public GameObject gameObject => this;
-
 	public static GameObject Find(string name) => Engine.live.FirstOrDefault(g => g.name == name);
 
 	public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();

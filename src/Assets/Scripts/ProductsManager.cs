@@ -45,8 +45,8 @@ namespace Assets.Scripts
             // Looked up by name, so the scene must contain an object called PanelProductDetails
             // before any panel update runs.
             pnlProductDetails = GameObject.Find("PanelProductDetails");
-            var txtAvailableCoins = (GameObject.Find("TxtAvailableCoins"));
-            txtAvailableCoins.gameObject.GetComponent<TextMeshProUGUI>().SetText(DataManager.instance.AvailableCoins.ToString());
+            var txtAvailableCoins = GameObject.Find("TxtAvailableCoins");
+            txtAvailableCoins.GetComponent<TextMeshProUGUI>().SetText(DataManager.instance.AvailableCoins.ToString());
         }
 
 
@@ -54,19 +54,17 @@ namespace Assets.Scripts
         {
 
             var actionSetActive = pnlProductDetails.transform.Find("BtnSetActive");
-            var actionGetActive = pnlProductDetails.transform.Find("BtnGetProduct");
+            var actionGetProduct = pnlProductDetails.transform.Find("BtnGetProduct");
             // The details buttons carry their own ProductsManager, and the item's fields are
             // copied into them so their click handlers act on the item last shown.
             actionSetActive.gameObject.GetComponent<ProductsManager>().ItemKey = ItemKey;
             actionSetActive.gameObject.GetComponent<ProductsManager>().ItemPriceCoins = ItemPriceCoins;
             actionSetActive.gameObject.GetComponent<ProductsManager>().ItemSpriteName = ItemSpriteName;
             actionSetActive.gameObject.GetComponent<ProductsManager>().PlayerSpriteName = PlayerSpriteName;
-            actionGetActive.gameObject.GetComponent<ProductsManager>().ItemKey = ItemKey;
-            actionGetActive.gameObject.GetComponent<ProductsManager>().ItemPriceCoins = ItemPriceCoins;
-            actionGetActive.gameObject.GetComponent<ProductsManager>().ItemSpriteName = ItemSpriteName;
-            actionGetActive.gameObject.GetComponent<ProductsManager>().PlayerSpriteName = PlayerSpriteName;
-
-            var itemTitle = pnlProductDetails.transform.Find("TxtGetProduct");
+            actionGetProduct.gameObject.GetComponent<ProductsManager>().ItemKey = ItemKey;
+            actionGetProduct.gameObject.GetComponent<ProductsManager>().ItemPriceCoins = ItemPriceCoins;
+            actionGetProduct.gameObject.GetComponent<ProductsManager>().ItemSpriteName = ItemSpriteName;
+            actionGetProduct.gameObject.GetComponent<ProductsManager>().PlayerSpriteName = PlayerSpriteName;
 
             // An owned item can only be made active, never bought again, so the buy button is
             // disabled here.
@@ -75,15 +73,15 @@ namespace Assets.Scripts
                 //Change the button color to green when already purchased
                 if (ColorUtility.TryParseHtmlString("#23EA29", out newCol))
                 {
-                    actionGetActive.gameObject.GetComponent<Image>().color = newCol;
+                    actionGetProduct.gameObject.GetComponent<Image>().color = newCol;
                 }
 
-                actionGetActive.gameObject.GetComponent<Button>().interactable = false;
-                actionGetActive.GetComponentInChildren<TextMeshProUGUI>().text = "Available";
+                actionGetProduct.gameObject.GetComponent<Button>().interactable = false;
+                actionGetProduct.GetComponentInChildren<TextMeshProUGUI>().text = "Available";
                 // The active bubble is stored as a key string, so the item key is compared as
                 // text.
-                string ActiveBubbleKeys = DataManager.instance.GetKeyValue(Constants.ActiveBubbleKey, Constants.DefaultActiveBubbleKey);
-                if (ActiveBubbleKeys.Equals(ItemKey.ToString()))
+                string activeBubbleKey = DataManager.instance.GetKeyValue(Constants.ActiveBubbleKey, Constants.DefaultActiveBubbleKey);
+                if (activeBubbleKey.Equals(ItemKey.ToString()))
                 {
                     actionSetActive.gameObject.GetComponent<Button>().interactable = false;
                 }
@@ -96,18 +94,18 @@ namespace Assets.Scripts
             else
             {
 
-                var txtAvailableCoins = (GameObject.Find("TxtAvailableCoins"));
-                txtAvailableCoins.gameObject.GetComponent<TextMeshProUGUI>().SetText(DataManager.instance.AvailableCoins.ToString());
+                var txtAvailableCoins = GameObject.Find("TxtAvailableCoins");
+                txtAvailableCoins.GetComponent<TextMeshProUGUI>().SetText(DataManager.instance.AvailableCoins.ToString());
 
                 //Change the button color to red when not purchased
                 if (ColorUtility.TryParseHtmlString("#FF6279", out newCol))
                 {
-                    actionGetActive.gameObject.GetComponent<Image>().color = newCol;
+                    actionGetProduct.gameObject.GetComponent<Image>().color = newCol;
                 }
                 // An item not yet owned can never be made active.
                 actionSetActive.gameObject.GetComponent<Button>().interactable = false;
-                actionGetActive.GetComponentInChildren<TextMeshProUGUI>().text = "Get for " + ItemPriceCoins + " coins";
-                actionGetActive.gameObject.GetComponent<Button>().interactable = true;
+                actionGetProduct.GetComponentInChildren<TextMeshProUGUI>().text = "Get for " + ItemPriceCoins + " coins";
+                actionGetProduct.gameObject.GetComponent<Button>().interactable = true;
             }
 
         }
@@ -115,17 +113,17 @@ namespace Assets.Scripts
         public void SetProduct()
         {
 
-            var ProductImage = (GameObject.Find("ProductImage"));
-            ProductImage.gameObject.GetComponent<Image>().sprite = sprite;
+            var ProductImage = GameObject.Find("ProductImage");
+            ProductImage.GetComponent<Image>().sprite = sprite;
             // Sprite names containing "Mini" are previewed at 70% scale; every other sprite is
             // reset to full size, since the image is shared between items.
             if (ItemSpriteName.Contains("Mini"))
             {
-                ProductImage.gameObject.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
+                ProductImage.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
             }
             else
             {
-                ProductImage.gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+                ProductImage.transform.localScale = new Vector3(1f, 1f, 1f);
             }
             UpdateProductDetailsPanel();
         }
@@ -136,7 +134,7 @@ namespace Assets.Scripts
             // selected again.
             gameObject.GetComponent<Button>().interactable = false;
             DataManager.instance.SetKeyValue(Constants.ActiveBubbleKey, ItemKey.ToString());
-            DataManager.instance.SetKeyValue(Constants.ActiveBubbleSprite, PlayerSpriteName.ToString());
+            DataManager.instance.SetKeyValue(Constants.ActiveBubbleSprite, PlayerSpriteName);
         }
 
         public void GetProduct()
@@ -157,22 +155,22 @@ namespace Assets.Scripts
                 }
                 else
                 {
-                    var ActiveBubbleKeys = DataManager.instance.GetKeyValue(Constants.PurchasedBubbleKeys, Constants.DefaultPurchasedBubbleKeys);
+                    var purchasedBubbleKeys = DataManager.instance.GetKeyValue(Constants.PurchasedBubbleKeys, Constants.DefaultPurchasedBubbleKeys);
                     // The purchased list is comma-separated; with stored "1,4" and key 7 it
                     // becomes "1,4,7".
-                    ActiveBubbleKeys = ActiveBubbleKeys + "," + ItemKey;
+                    purchasedBubbleKeys = purchasedBubbleKeys + "," + ItemKey;
 
                     // The key is saved before the coins are spent, so it stays recorded even when
                     // SpendCoins returns false.
-                    DataManager.instance.SetKeyValue(Constants.PurchasedBubbleKeys, ActiveBubbleKeys);
+                    DataManager.instance.SetKeyValue(Constants.PurchasedBubbleKeys, purchasedBubbleKeys);
                     var IsSpent = DataManager.instance.SpendCoins(ItemPriceCoins);
 
                     // The coin label and buttons are refreshed only when spending succeeded.
                     if (IsSpent)
                     {
-                        var txtAvailableCoins = (GameObject.Find("TxtAvailableCoins"));
+                        var txtAvailableCoins = GameObject.Find("TxtAvailableCoins");
                         DataManager.instance.UpdatePurchasedProductsList();
-                        txtAvailableCoins.gameObject.GetComponent<TextMeshProUGUI>().SetText(DataManager.instance.AvailableCoins.ToString());
+                        txtAvailableCoins.GetComponent<TextMeshProUGUI>().SetText(DataManager.instance.AvailableCoins.ToString());
                         var actionSetActive = pnlProductDetails.transform.Find("BtnSetActive");
                         actionSetActive.gameObject.GetComponent<Button>().interactable = true;
                         gameObject.GetComponent<Button>().interactable = false;
