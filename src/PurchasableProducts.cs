@@ -108,7 +108,7 @@ public class PurchasableProducts : MonoBehaviour
         }
 
         //show prices on the UI
-        PriceText.text = (DefaultText + " " + loadPrice);
+        PriceText.text = DefaultText + " " + loadPrice;
 
     }
 }

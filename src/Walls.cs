@@ -13,9 +13,9 @@ public class Walls : MonoBehaviour {
 		
 		// Side walls sit half a unit outside the camera edges, so their 1-unit width lies just off
 		// screen.
-		Wall1.offset = new Vector2(GameManager.gm.cameraEdges.y + (0.5f), GameManager.gm.cameraEdges.z);
+		Wall1.offset = new Vector2(GameManager.gm.cameraEdges.y + 0.5f, GameManager.gm.cameraEdges.z);
 		Wall2.offset = new Vector2(0, GameManager.gm.cameraEdges.z * 3);
-		Wall3.offset = new Vector2(GameManager.gm.cameraEdges.w - (0.5f), GameManager.gm.cameraEdges.z);
+		Wall3.offset = new Vector2(GameManager.gm.cameraEdges.w - 0.5f, GameManager.gm.cameraEdges.z);
 
 		Wall1.size = new Vector2(1, Camera.main.orthographicSize * 4);
 		// The top wall spans the full view width plus one unit past each side, reaching over both
